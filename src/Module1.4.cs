@@ -18,21 +18,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* StringReserve(std.ed* t, uint _Newsize)
     {
-        if (unchecked((uint) t->_Myres) < _Newsize)
+        if (unchecked((uint) t->_Myres) < _Newsize && _Newsize >= 16U)
         {
-            if (_Newsize < 16U)
-            {
-                t->_Myres = 15U;
-            }
-            else
-            {
-                sbyte* ptr = (sbyte*) @new((_Newsize | 15U) + 1U);
-                memmove((void*) ptr, (void*) StringChars(t), (uint) t->_Mysize);
-                if (unchecked((uint) t->_Myres) >= 16U)
-                    delete((void*) t->_Bx._Ptr);
-                t->_Bx._Ptr = ptr;
-                t->_Myres = _Newsize | 15U;
-            }
+            sbyte* ptr = (sbyte*) @new((_Newsize | 15U) + 1U);
+            memmove((void*) ptr, (void*) StringChars(t), (uint) t->_Mysize);
+            if (unchecked((uint) t->_Myres) >= 16U)
+                delete((void*) t->_Bx._Ptr);
+            t->_Bx._Ptr = ptr;
+            t->_Myres = _Newsize | 15U;
         }
 
         return StringChars(t);
@@ -401,18 +394,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aot(std.fo* t)
     {
-        aot(t, *(std.gs._Node**) ((byte*) t->_Myhead + 4));
+        EventMapErase(t, *(std.gs._Node**) ((byte*) t->_Myhead + 4));
         arv((std.gt*) t);
     }
 
     /// <summary>
     /// Frees a subtree as asx does: the right side by recursion, then down the left links.
     /// </summary>
-    internal static unsafe void aot(std.fo* t, std.gs._Node* _Rootnode)
+    internal static unsafe void EventMapErase(std.fo* t, std.gs._Node* _Rootnode)
     {
         while (*((byte*) _Rootnode + 113) == 0)
         {
-            aot(t, *(std.gs._Node**) ((byte*) _Rootnode + 8));
+            EventMapErase(t, *(std.gs._Node**) ((byte*) _Rootnode + 8));
             std.gs._Node* next = *(std.gs._Node**) _Rootnode;
             bdf((std.fx*) ((byte*) _Rootnode + 12));
             delete((void*) _Rootnode);
@@ -422,18 +415,18 @@ internal partial class Module1
 
     internal static unsafe void api(std.fs* t)
     {
-        api(t, *(std.hb._Node**) ((byte*) t->_Myhead + 4));
+        SectionMapErase(t, *(std.hb._Node**) ((byte*) t->_Myhead + 4));
         asr((std.ha*) t);
     }
 
     /// <summary>
     /// Frees a subtree of the section map; its int and flag pairs own nothing.
     /// </summary>
-    internal static unsafe void api(std.fs* t, std.hb._Node* _Rootnode)
+    internal static unsafe void SectionMapErase(std.fs* t, std.hb._Node* _Rootnode)
     {
         while (*((byte*) _Rootnode + 21) == 0)
         {
-            api(t, *(std.hb._Node**) ((byte*) _Rootnode + 8));
+            SectionMapErase(t, *(std.hb._Node**) ((byte*) _Rootnode + 8));
             std.hb._Node* next = *(std.hb._Node**) _Rootnode;
             delete((void*) _Rootnode);
             _Rootnode = next;

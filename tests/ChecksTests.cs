@@ -168,7 +168,7 @@ public unsafe class ChecksTests
     public void ParserTakesTablesInTheRangesOfTheirPid()
     {
         int[,] taken = { { 2833, 160 }, { 2834, 160 }, { 18, 78 }, { 18, 111 }, { 3002, 78 }, { 3003, 111 }, { 768, 128 }, { 1089, 254 } };
-        int[,] refused = { { 2833, 161 }, { 2834, 159 }, { 18, 77 }, { 18, 112 }, { 3001, 80 }, { 3004, 80 }, { 768, 127 }, { 1089, 255 }, { 1089, -1 }, { 18, -1 }, { 19, 80 } };
+        int[,] refused = { { 2833, 161 }, { 2834, 159 }, { 2834, 161 }, { 18, 77 }, { 18, 112 }, { 3001, 80 }, { 3004, 80 }, { 768, 127 }, { 1089, 255 }, { 1089, -1 }, { 18, -1 }, { 19, 80 } };
         for (int i = 0; i < taken.GetLength(0); ++i)
             Assert.True(Module1.bgg(null, taken[i, 0], taken[i, 1]), $"{taken[i, 0]}/{taken[i, 1]}");
         for (int i = 0; i < refused.GetLength(0); ++i)

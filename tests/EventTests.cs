@@ -38,6 +38,8 @@ public unsafe class EventTests
         stEPGEvent other = Event(2, 4, "x");
         Module1.amu(&other, &ev);
         Assert.Equal("english text", Text(Module1.aoo(&other.iso_639_2_lang, 0U), 32));
+        Module1.amu(&other, &other);
+        Assert.Equal("english title, long", Text(Module1.aoo(&other.iso_639_2_lang, 0U), 4));
         other.transport_stream_id = 4;
         Assert.True(Module1.ame(&other, &ev));
         Assert.False(Module1.ame(&ev, &other));

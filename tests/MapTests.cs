@@ -13,18 +13,18 @@ public unsafe class MapTests
     {
         int blocks = Module1.blocksInUse;
         stEPGEvent ev = Event(1, 1, "an event title of some length");
-        byte*[] nodes = new byte*[3];
-        for (uint i = 0; i < 3; ++i)
+        byte*[] nodes = new byte*[4];
+        for (uint i = 0; i < 4; ++i)
         {
             uint key = 10 * (i + 1);
             nodes[i] = Block(116);
             Module1.cfm((std.gh*) (nodes[i] + 12), &key, &ev);
         }
-        byte* head = Tree(116, 113, nodes[0], nodes[1], nodes[2]);
+        byte* head = Tree(116, 113, nodes);
         std.fo map = new std.fo { _Myhead = (std.gs._Node*) head };
 
-        uint[] keys = { 5, 10, 15, 20, 30, 31 };
-        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[1], nodes[2], head };
+        uint[] keys = { 5, 10, 15, 20, 25, 40, 41 };
+        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[1], nodes[2], nodes[3], head };
         for (int i = 0; i < keys.Length; ++i)
         {
             std.fp it;
@@ -37,7 +37,7 @@ public unsafe class MapTests
         std.fp at = new std.fp { _Ptr = *Module1.art(&map) }, end;
         for (Module1.aov(&map, &end); at._Ptr != end._Ptr; Module1.aqa(&at))
             walked.Add(*Module1.arw(at._Ptr));
-        Assert.Equal(new uint[] { 10, 20, 30 }, walked);
+        Assert.Equal(new uint[] { 10, 20, 30, 40 }, walked);
         uint twenty = 20;
         Module1.ars(&map, &at, &twenty);
         Assert.Equal("an event title of some length", S(&Module1.apz(&at)->_Myval.title));
@@ -51,19 +51,19 @@ public unsafe class MapTests
     public void SectionMapFindsAndFrees()
     {
         int blocks = Module1.blocksInUse;
-        byte*[] nodes = new byte*[3];
-        for (int i = 0; i < 3; ++i)
+        byte*[] nodes = new byte*[4];
+        for (int i = 0; i < 4; ++i)
         {
             int key = 10 * i - 10;
             bool received = i != 1;
             nodes[i] = Block(24);
             Module1.cfn((std.hp*) (nodes[i] + 12), &key, &received);
         }
-        byte* head = Tree(24, 21, nodes[0], nodes[1], nodes[2]);
+        byte* head = Tree(24, 21, nodes);
         std.fs map = new std.fs { _Myhead = (std.hb._Node*) head };
 
-        int[] keys = { -11, -10, -5, 0, 10, 11 };
-        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[1], nodes[2], head };
+        int[] keys = { -11, -10, -5, 0, 5, 20, 21 };
+        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[1], nodes[2], nodes[3], head };
         for (int i = 0; i < keys.Length; ++i)
         {
             std.ft it;
@@ -92,21 +92,21 @@ public unsafe class MapTests
         stEPGChannel channel;
         for (int i = 0; i < 16; ++i)
             ((int*) &channel)[i] = i;
-        byte*[] nodes = new byte*[3];
-        for (int i = 0; i < 3; ++i)
+        byte*[] nodes = new byte*[4];
+        for (int i = 0; i < 4; ++i)
         {
             ulong key = (ulong) (i + 1) << 40;
             nodes[i] = Block(96);
             Module1.cfl((std.gi*) (nodes[i] + 16), &key, &channel);
         }
-        byte* head = Tree(96, 89, nodes[0], nodes[1], nodes[2]);
-        std.fu map = new std.fu { _Myhead = (std.hf._Node*) head, _Mysize = 3 };
-        Assert.Equal(3U, Module1.apq(&map));
+        byte* head = Tree(96, 89, nodes);
+        std.fu map = new std.fu { _Myhead = (std.hf._Node*) head, _Mysize = 4 };
+        Assert.Equal(4U, Module1.apq(&map));
         Assert.True(*Module1.ata(&map) == (std.hf._Node*) nodes[1]);
-        Assert.True(*Module1.asz(&map) == (std.hf._Node*) nodes[2]);
+        Assert.True(*Module1.asz(&map) == (std.hf._Node*) nodes[3]);
 
-        ulong[] keys = { 1, 1UL << 40, (1UL << 40) + 1, 3UL << 40, (3UL << 40) + 1 };
-        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[2], head };
+        ulong[] keys = { 1, 1UL << 40, (1UL << 40) + 1, (2UL << 40) + 1, 4UL << 40, (4UL << 40) + 1 };
+        byte*[] found = { nodes[0], nodes[0], nodes[1], nodes[2], nodes[3], head };
         for (int i = 0; i < keys.Length; ++i)
         {
             std.fv it;
@@ -122,7 +122,7 @@ public unsafe class MapTests
             walked.Add(*(ulong*) Module1.apt(&at));
             Assert.Equal(15, ((int*) &Module1.apt(&at)->_Myval)[15]);
         }
-        Assert.Equal(new[] { 1UL << 40, 2UL << 40, 3UL << 40 }, walked);
+        Assert.Equal(new[] { 1UL << 40, 2UL << 40, 3UL << 40, 4UL << 40 }, walked);
 
         std.fw copy;
         Module1.bfa(&copy, Module1.apt(&at));
@@ -140,8 +140,8 @@ public unsafe class MapTests
         Module1.ConstructSummary(summary);
         *(long*) summary = 0x0102030405060708L;
         Module1.anw((std.ed*) ((byte*) summary + 8), C("a summary of the programme"));
-        byte*[] summaries = new byte*[3], ids = new byte*[3];
-        for (int i = 0; i < 3; ++i)
+        byte*[] summaries = new byte*[4], ids = new byte*[4];
+        for (int i = 0; i < 4; ++i)
         {
             ulong key = (ulong) (i + 1) * 100;
             int value = i;
@@ -150,10 +150,10 @@ public unsafe class MapTests
             ids[i] = Block(40);
             Module1.ConstructIdPair((std.oh*) (ids[i] + 16), &key, &value);
         }
-        int* summaryMap = stackalloc int[] { 0, (int) Tree(72, 65, summaries[0], summaries[1], summaries[2]), 3 };
-        int* idMap = stackalloc int[] { 0, (int) Tree(40, 33, ids[0], ids[1], ids[2]), 3 };
+        int* summaryMap = stackalloc int[] { 0, (int) Tree(72, 65, summaries), 4 };
+        int* idMap = stackalloc int[] { 0, (int) Tree(40, 33, ids), 4 };
 
-        ulong[] keys = { 100, 150, 300, 301 };
+        ulong[] keys = { 100, 150, 250, 401 };
         int[] found = { 0, 1, 2, -1 };
         for (int i = 0; i < keys.Length; ++i)
         {

@@ -56,17 +56,19 @@ internal static unsafe class Native
     }
 
     /// <summary>
-    /// Links three nodes under a new head: mid at the root, low and high as its leaves, every
-    /// empty link on the head. Returns the head.
+    /// Links four nodes, given in key order, under a new head: n1 at the root with n0 on its
+    /// left and n3 on its right, n2 on the left of n3, every empty link on the head. Returns the
+    /// head.
     /// </summary>
-    internal static byte* Tree(int nodeSize, int nilOffset, byte* low, byte* mid, byte* high)
+    internal static byte* Tree(int nodeSize, int nilOffset, byte*[] n)
     {
         byte* head = Block(nodeSize);
         head[nilOffset] = 1;
-        Link(head, low, mid, high);
-        Link(mid, low, head, high);
-        Link(low, head, mid, head);
-        Link(high, head, mid, head);
+        Link(head, n[0], n[1], n[3]);
+        Link(n[1], n[0], head, n[3]);
+        Link(n[0], head, n[1], head);
+        Link(n[3], n[2], n[1], head);
+        Link(n[2], head, n[3], head);
         return head;
     }
 }
