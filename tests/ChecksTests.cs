@@ -17,6 +17,20 @@ public unsafe class ChecksTests
     }
 
     [Fact]
+    public void LayoutsMeetTheRawOffsets()
+    {
+        std.ed text;
+        std.fx eventPair;
+        std.fw channelPair;
+        Assert.Equal(4, sizeof(void*));
+        Assert.Equal(new[] { 28, 16, 20 }, new[] { sizeof(std.ed), (int) ((byte*) &text._Mysize - (byte*) &text), (int) ((byte*) &text._Myres - (byte*) &text) });
+        Assert.Equal(new[] { 68, 64, 96, 100, 72 }, new[] { sizeof(stEPGLanguage), sizeof(stEPGChannel), sizeof(stEPGEvent), sizeof(std.fx), sizeof(std.fw) });
+        Assert.Equal(new[] { 4, 8 }, new[] { (int) ((byte*) &eventPair._Myval - (byte*) &eventPair), (int) ((byte*) &channelPair._Myval - (byte*) &channelPair) });
+        Assert.Equal(new[] { 40, 40, 64, 32, 48, 16 }, new[] { sizeof(CMhwDecoder.MHWChannel), sizeof(CMhwDecoder.MHWSummary), sizeof(CMhwDecoder.MHWProgramm), sizeof(CMhwDecoder.MHWTheme), sizeof(std.nk), sizeof(std.oh) });
+        Assert.Equal(new[] { 116, 24, 96, 104, 72, 40 }, new[] { sizeof(std.gs._Node), sizeof(std.hb._Node), sizeof(std.hf._Node), sizeof(std.gv._Node), sizeof(std.nw._Node), sizeof(std.od._Node) });
+    }
+
+    [Fact]
     public void BroadcastTextBecomesUtf8()
     {
         byte[] text = Akv(new byte[] { 17, 0x00, 0x41, 0x00, 0xE9, 0x20, 0xAC }, 9);

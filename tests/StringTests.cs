@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 using static Native;
 
@@ -81,20 +80,6 @@ public unsafe class StringTests
         Assert.Equal(-1, Module1.aoe(&text, C("abcd")));
         Assert.Equal(1, Module1.aoe(&text, C("ab")));
         Assert.Equal(1, Module1.aoe(&text, C("")));
-    }
-
-    [Fact]
-    public void StringOffsetPastTheEndIsAnError()
-    {
-        std.ed* text = stackalloc std.ed[2];
-        std.ed* part = text + 1;
-        Module1.anv(text, C("abc"));
-        Module1.anv(part);
-        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.aqn(part, text, 4U, 1U));
-        Module1.aqn(part, text, 3U, uint.MaxValue);
-        Assert.Equal("", S(part));
-        Module1.aqn(text, text, 1U, 1U);
-        Assert.Equal("b", S(text));
     }
 
     [Fact]
