@@ -30,8 +30,9 @@ internal partial class Module1
             if (first != 17)
             {
                 int index = 0;
-                // A leading 16 takes a two-byte header: byte 16, then buf[2]. Both buffers must
-                // hold at least 3 bytes, or the call returns with nothing terminated.
+                // A leading 16 takes a two-byte header: byte 16, then buf[2]. The text follows
+                // from buf[3]. Both buffers must hold at least 3 bytes, or the call returns with
+                // nothing terminated.
                 if (first == 16)
                 {
                     if (textLen < 3 || bufLen < 3)
@@ -40,7 +41,7 @@ internal partial class Module1
                     *(text + 1) = (sbyte) *(buf + 2);
                     length = 2;
                     *(text + 2) = 0;
-                    index = 2;
+                    index = 3;
                 }
                 while (index < bufLen)
                 {

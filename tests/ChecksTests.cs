@@ -49,7 +49,8 @@ public unsafe class ChecksTests
     [Fact]
     public void BroadcastTextKeepsTheTableHeader()
     {
-        Assert.Equal(new byte[] { 16, 9, 0x41, 0, 0xEE }, Akv(new byte[] { 16, 0, 9, 0x41 }, 5));
+        // The table byte is not read again as text, though 1 to 5 would pass as text.
+        Assert.Equal(new byte[] { 16, 2, 0x41, 0, 0xEE }, Akv(new byte[] { 16, 0, 2, 0x41 }, 5));
         Assert.Equal(new byte[] { 0xEE, 0xEE, 0xEE, 0xEE }, Akv(new byte[] { 16, 0 }, 4));
     }
 
