@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -129,7 +130,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool akz(Mediaportal.CEnterCriticalSection* t)
     {
-        return (int) t->isHeldByCurrentThread != 0;
+        return t->isHeldByCurrentThread != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -137,7 +138,7 @@ internal partial class Module1
     {
         // Enters only if this wrapper does not already hold the lock, so a second call cannot
         // enter twice. It always returns true.
-        if (1 == (int) t->isHeldByCurrentThread)
+        if (t->isHeldByCurrentThread == 1)
         {
             return true;
         }
@@ -152,7 +153,7 @@ internal partial class Module1
     internal static unsafe void alb(Mediaportal.CEnterCriticalSection* t)
     {
         // Leaves only while the flag is set, so extra calls do nothing.
-        if (0 == (int) t->isHeldByCurrentThread)
+        if (t->isHeldByCurrentThread == 0)
             return;
         LeaveCriticalSection(akr(t->critSection));
         t->isHeldByCurrentThread = 0;
@@ -163,24 +164,24 @@ internal partial class Module1
         return _time64(_Time);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std._Exception_ptr* alg(
         std._Exception_ptr* t,
         std._Exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*) t, (void*) _Rhs);
+        __ExceptionPtrCopy(t, _Rhs);
         return t;
     }
 
     /// <summary>
     /// Placement form: no memory is obtained, and _Where is returned as given.
     /// </summary>
-    internal static unsafe void* @new(uint __unnamed000, void* _Where)
+    internal static unsafe void* @new(uint _Size, void* _Where)
     {
         return _Where;
     }
 
-    internal static unsafe void delete(void* t, void* place)
+    internal static unsafe void delete(void* _Ptr, void* _Where)
     {
     }
 
@@ -189,7 +190,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* wmemmove(char* _S1, char* _S2, uint _N)
     {
-        return (char*) memmove((void*) _S1, (void*) _S2, _N * 2U);
+        return (char*) memmove(_S1, _S2, _N * 2U);
     }
 
     /// <summary>
@@ -197,12 +198,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* ali(char* _First1, char* _First2, uint _Count)
     {
-        return (char*) memmove((void*) _First1, (void*) _First2, _Count * 2U);
+        return (char*) memmove(_First1, _First2, _Count * 2U);
     }
 
     internal static unsafe void alj(char* _Left, char* _Right)
     {
-        *(short*) _Left = *(short*) _Right;
+        *_Left = *_Right;
     }
 
     /// <summary>
@@ -252,21 +253,21 @@ internal partial class Module1
     internal static unsafe uint all(sbyte* _First)
     {
         sbyte* end = _First;
-        if (*_First != (sbyte) 0)
+        if (*_First != 0)
         {
             do
             {
                 end += 1;
             }
-            while (*end != (sbyte) 0);
+            while (*end != 0);
         }
 
-        return (uint) (int) (end - _First);
+        return (uint) (end - _First);
     }
 
     internal static unsafe sbyte* aln(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return (sbyte*) memmove((void*) _First1, (void*) _First2, _Count);
+        return (sbyte*) memmove(_First1, _First2, _Count);
     }
 
     internal static unsafe void alo(sbyte* _Left, sbyte* _Right)
@@ -286,7 +287,7 @@ internal partial class Module1
         t->_Mycont = _Parent->_Myproxy;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.eb* alt(std.eb* t, std.eb* other)
     {
         return t;
@@ -297,7 +298,7 @@ internal partial class Module1
         cdc((std.exception*) t);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.locale* alx(std.locale* t, std.locale* _Right)
     {
         int ptr = _Right->_Ptr;
@@ -391,17 +392,17 @@ internal partial class Module1
         t->event_id = other->event_id;
         t->start_time = other->start_time;
         t->duration = other->duration;
-        aqn((std.ed*) &t->title, (std.ed*) &other->title, 0U, uint.MaxValue);
-        aqn((std.ed*) &t->description, (std.ed*) &other->description, 0U, uint.MaxValue);
+        aqn(&t->title, &other->title, 0U, uint.MaxValue);
+        aqn(&t->description, &other->description, 0U, uint.MaxValue);
         t->bcoding = other->bcoding;
-        aok((std.fm*) &t->iso_639_2_lang, (std.fm*) &other->iso_639_2_lang);
+        aok(&t->iso_639_2_lang, &other->iso_639_2_lang);
         return t;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ank(CEpgDecoder* t)
     {
-        return (int) t->isGracenote != 0;
+        return t->isGracenote != 0;
     }
 
     /// <summary>
@@ -431,17 +432,17 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool anm(CEpgDecoder* t)
     {
-        return (int) t->bGracenote != 0;
+        return t->bGracenote != 0;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.ed* anv(std.ed* t, std.ed* _Right)
     {
         // Starting empty with capacity 15 is the inline state: up to 15 chars plus the NUL, with
         // no heap buffer.
         t->_Myres = 15U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (sbyte) 0;
+        t->_Bx._Buf[0] = 0;
         aqn(t, _Right, 0U, uint.MaxValue);
         return t;
     }
@@ -450,7 +451,7 @@ internal partial class Module1
     {
         t->_Myres = 15U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (sbyte) 0;
+        t->_Bx._Buf[0] = 0;
         return t;
     }
 
@@ -458,19 +459,18 @@ internal partial class Module1
     {
         t->_Myres = 15U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (sbyte) 0;
+        t->_Bx._Buf[0] = 0;
         sbyte* end = _Ptr;
-        if (*_Ptr != (sbyte) 0)
+        if (*_Ptr != 0)
         {
             do
             {
                 end += 1;
             }
-            while (*end != (sbyte) 0);
+            while (*end != 0);
         }
 
-        int length = (int) (end - _Ptr);
-        aqn(t, _Ptr, (uint) length);
+        aqn(t, _Ptr, (uint) (end - _Ptr));
         return t;
     }
 
@@ -478,7 +478,7 @@ internal partial class Module1
     {
         t->_Myres = 15U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (sbyte) 0;
+        t->_Bx._Buf[0] = 0;
         aqn(t, _Right);
         return t;
     }
@@ -495,11 +495,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void anx(std.ed* t)
     {
-        if (unchecked((uint) t->_Myres) >= 16U)
-            delete((void*) t->_Bx._Ptr);
+        if (t->_Myres >= 16U)
+            delete(t->_Bx._Ptr);
         t->_Myres = 15U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (sbyte) 0;
+        t->_Bx._Buf[0] = 0;
     }
 
     internal static unsafe std.ed* cfh(std.ed* t, std.ed* _Right)
@@ -510,17 +510,16 @@ internal partial class Module1
     internal static unsafe std.ed* anw(std.ed* t, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
-        if (*_Ptr != (sbyte) 0)
+        if (*_Ptr != 0)
         {
             do
             {
                 end += 1;
             }
-            while (*end != (sbyte) 0);
+            while (*end != 0);
         }
 
-        int length = (int) (end - _Ptr);
-        aqn(t, _Ptr, (uint) length);
+        aqn(t, _Ptr, (uint) (end - _Ptr));
         return t;
     }
 
@@ -532,32 +531,31 @@ internal partial class Module1
 
     internal static unsafe uint aod(std.ed* t)
     {
-        return (uint) t->_Mysize;
+        return t->_Mysize;
     }
 
     internal static unsafe int aoe(std.ed* t, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
-        if (*_Ptr != (sbyte) 0)
+        if (*_Ptr != 0)
         {
             do
             {
                 end += 1;
             }
-            while (*end != (sbyte) 0);
+            while (*end != 0);
         }
 
-        int _Count = (int) (end - _Ptr);
-        return aoe(t, 0U, (uint) t->_Mysize, _Ptr, (uint) _Count);
+        return aoe(t, 0U, t->_Mysize, _Ptr, (uint) (end - _Ptr));
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.en* aof(std.en* t, std.en* _Right)
     {
         // Wide form of the same layout: capacity 7 means 7 16-bit chars plus the NUL inline.
         t->_Myres = 7U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (short) 0;
+        t->_Bx._Buf[0] = 0;
         aqy(t, _Right, 0U, uint.MaxValue);
         return t;
     }
@@ -565,23 +563,23 @@ internal partial class Module1
     internal static unsafe void aog(std.en* t)
     {
         // The wide string owns a heap buffer only once its capacity is 8 or more.
-        if (unchecked((uint) t->_Myres) >= 8U)
-            delete((void*) t->_Bx._Ptr);
+        if (t->_Myres >= 8U)
+            delete(t->_Bx._Ptr);
         t->_Myres = 7U;
         t->_Mysize = 0U;
-        t->_Bx._Buf[0] = (short) 0;
+        t->_Bx._Buf[0] = 0;
     }
 
     internal static unsafe uint aoh(std.en* t)
     {
-        return (uint) t->_Mysize;
+        return t->_Mysize;
     }
 
     internal static unsafe std.fm* aoi(std.fm* t)
     {
-        t->_Myfirst = (stEPGLanguage*) 0;
-        t->_Mylast = (stEPGLanguage*) 0;
-        t->_Myend = (stEPGLanguage*) 0;
+        t->_Myfirst = null;
+        t->_Mylast = null;
+        t->_Myend = null;
         return t;
     }
 
@@ -653,7 +651,7 @@ internal partial class Module1
             finally
             {
                 if (!constructed)
-                    delete((void*) dest, (void*) dest);
+                    delete(dest, dest);
             }
 
             t->_Mylast = (stEPGLanguage*) ((byte*) t->_Mylast + 68);
@@ -680,7 +678,7 @@ internal partial class Module1
             finally
             {
                 if (!constructed)
-                    delete((void*) dest, (void*) dest);
+                    delete(dest, dest);
             }
 
             t->_Mylast = (stEPGLanguage*) ((byte*) t->_Mylast + 68);
@@ -695,7 +693,7 @@ internal partial class Module1
 
     internal static unsafe uint apb(std.fq* t)
     {
-        return (uint) t->_Mysize;
+        return t->_Mysize;
     }
 
     internal static unsafe std.ft* apj(std.fs* t, std.ft* result)
@@ -712,7 +710,7 @@ internal partial class Module1
 
     internal static unsafe uint apq(std.fu* t)
     {
-        return (uint) t->_Mysize;
+        return t->_Mysize;
     }
 
     /// <summary>
@@ -767,7 +765,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool aqb(std.cz* t, std.cz* _Right)
     {
-        return (uint) t->_Ptr == (uint) _Right->_Ptr;
+        return t->_Ptr == _Right->_Ptr;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -778,7 +776,7 @@ internal partial class Module1
 
     internal static unsafe std.fn* aqd(std.fn* t)
     {
-        t->_Ptr = (stEPGLanguage*) 0;
+        t->_Ptr = null;
         return t;
     }
 
@@ -835,21 +833,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ed* aqn(std.ed* t, std.ed* _Right)
     {
-        if ((uint) t != (uint) _Right)
+        if (t != _Right)
         {
-            if (unchecked((uint) t->_Myres) >= 16U)
-                delete((void*) t->_Bx._Ptr);
+            if (t->_Myres >= 16U)
+                delete(t->_Bx._Ptr);
             t->_Myres = 15U;
             t->_Mysize = 0U;
-            t->_Bx._Buf[0] = (sbyte) 0;
-            if (unchecked((uint) _Right->_Myres) < 16U)
+            t->_Bx._Buf[0] = 0;
+            if (_Right->_Myres < 16U)
             {
-                memmove((void*) t, (void*) _Right, (uint) (_Right->_Mysize + 1));
+                memmove(t, _Right, _Right->_Mysize + 1);
             }
             else
             {
                 t->_Bx._Ptr = _Right->_Bx._Ptr;
-                _Right->_Bx._Ptr = (sbyte*) 0;
+                _Right->_Bx._Ptr = null;
             }
 
             t->_Mysize = _Right->_Mysize;
@@ -876,17 +874,16 @@ internal partial class Module1
     internal static unsafe std.ed* aqn(std.ed* t, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
-        if (*_Ptr != (sbyte) 0)
+        if (*_Ptr != 0)
         {
             do
             {
                 end += 1;
             }
-            while (*end != (sbyte) 0);
+            while (*end != 0);
         }
 
-        int _Count = (int) (end - _Ptr);
-        aqn(t, _Ptr, (uint) _Count);
+        aqn(t, _Ptr, (uint) (end - _Ptr));
         return t;
     }
 
@@ -904,7 +901,7 @@ internal partial class Module1
         return t;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.fy* aqx(std.fy* t, std.fy* other)
     {
         return t;
@@ -919,7 +916,7 @@ internal partial class Module1
     {
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.ga* ard(std.ga* t, std.ga* other)
     {
         return t;
@@ -957,10 +954,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ari(std.fm* t, stEPGLanguage* _Ptr)
     {
-        bool inside;
-        inside = _Ptr < t->_Mylast && t->_Myfirst <= _Ptr;
-
-        return inside;
+        return _Ptr < t->_Mylast && t->_Myfirst <= _Ptr;
     }
 
     /// <summary>
@@ -969,7 +963,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ark(std.fm* t)
     {
-        if (unchecked((uint) t->_Myfirst) != 0U)
+        if (t->_Myfirst != null)
         {
             ccv((std._Container_base0*) t);
             stEPGLanguage* last = t->_Mylast;
@@ -984,12 +978,12 @@ internal partial class Module1
                 while (ptr != last);
             }
 
-            delete((void*) t->_Myfirst);
+            delete(t->_Myfirst);
         }
 
-        t->_Myfirst = (stEPGLanguage*) 0;
-        t->_Mylast = (stEPGLanguage*) 0;
-        t->_Myend = (stEPGLanguage*) 0;
+        t->_Myfirst = null;
+        t->_Mylast = null;
+        t->_Myend = null;
     }
 
     internal static unsafe void arl(std.fm* t, stEPGLanguage* first, stEPGLanguage* last)
@@ -998,9 +992,9 @@ internal partial class Module1
 
     internal static unsafe std.go* arm(std.go* t, std.gc* _Al)
     {
-        t->_Myfirst = (stEPGLanguage*) 0;
-        t->_Mylast = (stEPGLanguage*) 0;
-        t->_Myend = (stEPGLanguage*) 0;
+        t->_Myfirst = null;
+        t->_Mylast = null;
+        t->_Myend = null;
         return t;
     }
 
@@ -1013,15 +1007,15 @@ internal partial class Module1
         return t;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.gc* aro(std.gc* t, std.gc* other)
     {
         return t;
     }
 
-    internal static unsafe void arp(std.gc* t, stEPGLanguage* _Ptr, uint __unnamed001)
+    internal static unsafe void arp(std.gc* t, stEPGLanguage* _Ptr, uint _Count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.fp* ars(std.fo* t, std.fp* result, uint* _Keyval)
@@ -1037,7 +1031,7 @@ internal partial class Module1
 
     internal static unsafe void arv(std.gt* t)
     {
-        delete((void*) t->_Myhead);
+        delete(t->_Myhead);
     }
 
     /// <summary>
@@ -1056,7 +1050,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ary(std.dd* t, uint* _Left, uint* _Right)
     {
-        return unchecked(* (uint*) _Left < (uint) *_Right);
+        return *_Left < *_Right;
     }
 
     internal static unsafe std.fr* arz(std.fq* t, std.fr* result)
@@ -1083,7 +1077,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void asc(std.fq* t, std.fq* _Right)
     {
-        if ((uint) t == (uint) _Right)
+        if (t == _Right)
             return;
         ccw((std._Container_base0*) t, (std._Container_base0*) _Right);
         std.gv._Node* head = t->_Myhead;
@@ -1101,7 +1095,7 @@ internal partial class Module1
 
     internal static unsafe void asi(std.gu* t)
     {
-        delete((void*) t->_Myhead);
+        delete(t->_Myhead);
     }
 
     internal static unsafe std.gv._Node** asj(std.gv._Node* _Pnode)
@@ -1119,15 +1113,15 @@ internal partial class Module1
         return t;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.ge* asl(std.ge* t, std.ge* other)
     {
         return t;
     }
 
-    internal static unsafe void asm(std.gw* t, std.gv._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void asm(std.gw* t, std.gv._Node* _Ptr, uint _Count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.ft* asp(std.fs* t, std.ft* result, int* _Keyval)
@@ -1138,7 +1132,7 @@ internal partial class Module1
 
     internal static unsafe void asr(std.ha* t)
     {
-        delete((void*) t->_Myhead);
+        delete(t->_Myhead);
     }
 
     /// <summary>
@@ -1184,7 +1178,7 @@ internal partial class Module1
             // The channel value sits 8 bytes into the value block at node + 16. It is destroyed
             // before the node memory is freed.
             amm((stEPGChannel*) ((byte*) value + 8));
-            delete((void*) _Rootnode);
+            delete(_Rootnode);
             _Rootnode = next;
         }
         while (*((sbyte*) next + 89) == 0);
@@ -1207,7 +1201,7 @@ internal partial class Module1
 
     internal static unsafe void atc(std.hg* t)
     {
-        delete((void*) t->_Myhead);
+        delete(t->_Myhead);
     }
 
     /// <summary>
