@@ -1,3 +1,6 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
 internal partial class Module1
 {
     /// <summary>
@@ -6,7 +9,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bch(std.gc* t, stEPGLanguage* _Ptr, stEPGLanguage* _Val)
     {
-        stEPGLanguage* _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -23,7 +25,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -53,7 +55,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bcr(std.fy* t, std.fy* other)
     {
         return true;
@@ -65,14 +67,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void azk(stEPGLanguage* _First, stEPGLanguage* _Last, std.gc* _Al, std._Nonscalar_ptr_iterator_tag _Unnamed_0)
     {
-        if ((_First != _Last))
+        if (_First != _Last)
         {
             do
             {
                 amy(_First);
                 _First = (stEPGLanguage*)((byte*)_First + 68);
             }
-            while ((_First != _Last));
+            while (_First != _Last);
         }
     }
 
@@ -88,10 +90,7 @@ internal partial class Module1
 
     internal static unsafe stEPGLanguage* bcu(stEPGLanguage* _First, stEPGLanguage* _Last, stEPGLanguage* _Dest, std.gc* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag _Ans_unnamed_0 = default, _Ans_unnamed_0_1 = default;
-
-        _Ans_unnamed_0 = _Ans_unnamed_0_1;
-        return bef(_First, _Last, _Dest, _Al, 0, _Ans_unnamed_0);
+        return bef(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
@@ -100,7 +99,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe stEPGLanguage* azx(stEPGLanguage* _First, stEPGLanguage* _Last, stEPGLanguage* _Dest, std._Nonscalar_ptr_iterator_tag _Unnamed_0)
     {
-        if ((_First != _Last))
+        if (_First != _Last)
         {
             // Tracks a cursor 32 bytes into the source record, so the second string field is at
             // the cursor and the others are found relative to it.
@@ -109,8 +108,8 @@ internal partial class Module1
             {
                 *(int*)_Dest = *(int*)(_Next - 32);
                 // Both string fields are copied whole, from position 0 for the full length.
-                aqn((std.ed*)((byte*)_Dest + 4), (std.ed*)(_Next - 28), (uint)0, uint.MaxValue);
-                aqn((std.ed*)((byte*)_Dest + 32), (std.ed*)_Next, (uint)0, uint.MaxValue);
+                aqn((std.ed*)((byte*)_Dest + 4), (std.ed*)(_Next - 28), 0U, uint.MaxValue);
+                aqn((std.ed*)((byte*)_Dest + 32), (std.ed*)_Next, 0U, uint.MaxValue);
                 *(int*)((byte*)_Dest + 60) = *(int*)(_Next + 28);
                 *((byte*)_Dest + 64) = *(_Next + 32);
                 _Dest = (stEPGLanguage*)((byte*)_Dest + 68);
@@ -147,8 +146,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bda(std.gp* _Alval, std.fx* _Pdest, std.fx* _Src)
     {
-        std.fx* _Pdest_copy = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -157,13 +155,13 @@ internal partial class Module1
                 amn((stEPGEvent*)((byte*)_Pdest + 4), (stEPGEvent*)((byte*)_Src + 4));
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -178,8 +176,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bdd(std.gx* _Alval, std.hi* _Pdest, std.hi* _Src)
     {
-        std.hi* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -188,21 +185,19 @@ internal partial class Module1
                 *((byte*)_Pdest + 4) = *((byte*)_Src + 4);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
 
     internal static unsafe void bde(stEPGLanguage* _Ptr, stEPGLanguage* _Val)
     {
-        stEPGLanguage* _Ptr_copy = _Ptr;
-        stEPGLanguage* _Arg_unnamed_0 = _Ptr;
         bool need_delete = true;
         try
         {
@@ -217,7 +212,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Arg_unnamed_0);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -229,8 +224,6 @@ internal partial class Module1
 
     internal static unsafe void bdg(stEPGEvent* _Ptr, stEPGEvent* _Val)
     {
-        stEPGEvent* _Ptr_copy = _Ptr;
-        stEPGEvent* _Arg_unnamed_0 = _Ptr;
         bool need_delete = true;
         try
         {
@@ -245,7 +238,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Arg_unnamed_0);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -286,8 +279,8 @@ internal partial class Module1
     internal static unsafe stEPGLanguage* bdq(stEPGLanguage* t, stEPGLanguage* _Right)
     {
         *(int*)t = *(int*)_Right;
-        aqn((std.ed*)((byte*)t + 4), (std.ed*)((byte*)_Right + 4), (uint)0, uint.MaxValue);
-        aqn((std.ed*)((byte*)t + 32), (std.ed*)((byte*)_Right + 32), (uint)0, uint.MaxValue);
+        aqn((std.ed*)((byte*)t + 4), (std.ed*)((byte*)_Right + 4), 0U, uint.MaxValue);
+        aqn((std.ed*)((byte*)t + 32), (std.ed*)((byte*)_Right + 32), 0U, uint.MaxValue);
         *(int*)((byte*)t + 60) = *(int*)((byte*)_Right + 60);
         *((byte*)t + 64) = *((byte*)_Right + 64);
         return t;
@@ -300,7 +293,7 @@ internal partial class Module1
     internal static unsafe void* bdr(std.fx* t, uint _Flags)
     {
         amo((stEPGEvent*)((byte*)t + 4));
-        if (((_Flags & 1) != 0))
+        if ((_Flags & 1) != 0)
         {
             delete(t);
         }
@@ -314,7 +307,7 @@ internal partial class Module1
     internal static unsafe void* bds(std.gv._Node* t, uint _Flags)
     {
         amo((stEPGEvent*)((byte*)t + 8));
-        if (((_Flags & 1) != 0))
+        if ((_Flags & 1) != 0)
         {
             delete(t);
         }
@@ -328,7 +321,7 @@ internal partial class Module1
     internal static unsafe void* bdt(std.fw* t, uint _Flags)
     {
         amm((stEPGChannel*)((byte*)t + 8));
-        if (((_Flags & 1) != 0))
+        if ((_Flags & 1) != 0)
         {
             delete(t);
         }
@@ -343,15 +336,12 @@ internal partial class Module1
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag bdx(std.cy* t, stEPGLanguage** _Unnamed_0)
     {
-        std._Nonscalar_ptr_iterator_tag _Ans = default;
-
-        return _Ans;
+        return default;
     }
 
     internal static unsafe void bea(std.gp* _Alval, std.fx* _Pdest, std.fx* _Src)
     {
-        std.fx* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -360,21 +350,20 @@ internal partial class Module1
                 amn((stEPGEvent*)((byte*)_Pdest + 4), (stEPGEvent*)((byte*)_Src + 4));
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
 
     internal static unsafe void beb(std.gx* _Alval, std.hi* _Pdest, std.hi* _Src)
     {
-        std.hi* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -383,13 +372,13 @@ internal partial class Module1
                 *((byte*)_Pdest + 4) = *((byte*)_Src + 4);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -399,8 +388,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bec(std.hc* _Alval, std.fw* _Pdest, std.fw* _Src)
     {
-        std.fw* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -409,13 +397,13 @@ internal partial class Module1
                 aml((stEPGChannel*)((byte*)_Pdest + 8), (stEPGChannel*)((byte*)_Src + 8));
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -437,7 +425,6 @@ internal partial class Module1
 
     internal static unsafe void bei(std.gp* t, std.fx* _Ptr, std.fx* _Val)
     {
-        std.fx* _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -453,15 +440,14 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe void bej(std.gx* t, std.hi* _Ptr, std.hi* _Val)
     {
-        std.hi* _Ptr_copy_1 = _Ptr;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Ptr != null)
@@ -470,13 +456,13 @@ internal partial class Module1
                 *((byte*)_Ptr + 4) = *((byte*)_Val + 4);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Ptr_copy_1, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -508,7 +494,6 @@ internal partial class Module1
 
     internal static unsafe void bes(std.gp* t, std.fx* _Ptr, std.fx* _Val)
     {
-        std.fx* _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -524,15 +509,14 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe void bet(std.gx* t, std.hi* _Ptr, std.hi* _Val)
     {
-        std.hi* _Ptr_copy_1 = _Ptr;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Ptr != null)
@@ -541,21 +525,20 @@ internal partial class Module1
                 *((byte*)_Ptr + 4) = *((byte*)_Val + 4);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Ptr_copy_1, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe void beu(std.hc* t, std.fw* _Ptr, std.fw* _Val)
     {
-        std.fw* _Ptr_copy_1 = _Ptr;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Ptr != null)
@@ -564,21 +547,20 @@ internal partial class Module1
                 aml((stEPGChannel*)((byte*)_Ptr + 8), (stEPGChannel*)((byte*)_Val + 8));
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Ptr_copy_1, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe void bev(std.gc* _Alval, stEPGLanguage* _Pdest, stEPGLanguage* _Src)
     {
-        stEPGLanguage* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -586,13 +568,13 @@ internal partial class Module1
                 amx(_Pdest, _Src);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -644,7 +626,7 @@ internal partial class Module1
     internal static unsafe void* bfb(stEPGLanguage* t, uint _Flags)
     {
         amy(t);
-        if (((_Flags & 1) != 0))
+        if ((_Flags & 1) != 0)
         {
             delete(t);
         }
@@ -654,7 +636,6 @@ internal partial class Module1
 
     internal static unsafe void cfo(std.gc* t, stEPGLanguage* _Ptr, stEPGLanguage* _Val)
     {
-        stEPGLanguage* _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -669,7 +650,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -711,8 +692,7 @@ internal partial class Module1
 
     internal static unsafe void bfd(std.ge* _Alval, stEPGEvent* _Pdest, stEPGEvent* _Src)
     {
-        stEPGEvent* _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -720,13 +700,13 @@ internal partial class Module1
                 amn(_Pdest, _Src);
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -782,7 +762,6 @@ internal partial class Module1
 
     internal static unsafe void cfp(std.ge* t, stEPGEvent* _Ptr, stEPGEvent* _Val)
     {
-        stEPGEvent* _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -797,7 +776,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -827,33 +806,33 @@ internal partial class Module1
     /// 3002 to 3003 take tables 78 to 111 inclusive, 768 and 1089 take tables 128 to 254 inclusive;
     /// any other stream returns false.
     /// </summary>
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bgg(CEpgParser* t, int pid, int table_id)
     {
-        if ((pid <= 2833))
+        if (pid <= 2833)
         {
-            if ((pid == 2833))
+            if (pid == 2833)
             {
-                return ((table_id == 160) ? (byte)1 : (byte)0) != 0;
+                return table_id == 160;
             }
-            else if ((pid == 18))
+            else if (pid == 18)
             {
-                return (table_id < 78 || (111 < table_id) ? (byte)0 : (byte)1) != 0;
+                return 78 <= table_id && table_id <= 111;
             }
-            else if ((pid == 768) || (pid == 1089))
+            else if (pid == 768 || pid == 1089)
             {
                 // The unsigned compare also turns a negative table number into a large value, so
                 // it is rejected with the other out-of-range ones.
-                return (128U > (uint)table_id || ((uint)table_id > 254U) ? (byte)0 : (byte)1) != 0;
+                return 128U <= (uint)table_id && (uint)table_id <= 254U;
             }
         }
-        else if ((pid == 2834))
+        else if (pid == 2834)
         {
-            return ((table_id == 160) ? (byte)1 : (byte)0) != 0;
+            return table_id == 160;
         }
-        else if ((3001 < pid) && (pid <= 3003))
+        else if (3001 < pid && pid <= 3003)
         {
-            return (table_id < 78 || (111 < table_id) ? (byte)0 : (byte)1) != 0;
+            return 78 <= table_id && table_id <= 111;
         }
 
         return false;
@@ -876,7 +855,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bgk(std.lh* t)
     {
-        if ((*(int*)t != 0))
+        if (*(int*)t != 0)
         {
             ccv((std._Container_base0*)t);
             delete((void*)*(int*)t);
@@ -915,7 +894,7 @@ internal partial class Module1
         uint _Last = (uint)(*(int*)((byte*)t + 4));
         // Detects whether the value to append lives inside the list's own storage, because growing
         // may move that storage and leave the pointer dangling.
-        if (!((nuint)(nint)_Val >= _Last) && !((uint)(*(int*)t) > (nuint)(nint)_Val))
+        if ((uint)_Val < _Last && (uint)*(int*)t <= (uint)_Val)
         {
             // Keeps the value as an element index rather than an address so it can be found again
             // after a reallocation, e.g. an address 12 bytes past the start gives index 3.
@@ -932,7 +911,6 @@ internal partial class Module1
             // start.
             CSectionDecoder** _Src = (CSectionDecoder**)(_Idx * 4 + *(int*)t);
             _Ptr = (CSectionDecoder**)*(int*)((byte*)t + 4);
-            CSectionDecoder** _Ptr_copy_2 = _Ptr;
             bool need_delete_2 = true;
             try
             {
@@ -947,7 +925,7 @@ internal partial class Module1
             {
                 if (need_delete_2)
                 {
-                    delete(_Ptr_copy_2, _Ptr);
+                    delete(_Ptr, _Ptr);
                 }
             }
 
@@ -963,7 +941,6 @@ internal partial class Module1
         }
 
         _Ptr = (CSectionDecoder**)*(int*)((byte*)t + 4);
-        CSectionDecoder** _Ptr_copy_3 = _Ptr;
         bool need_delete_3 = true;
         try
         {
@@ -978,7 +955,7 @@ internal partial class Module1
         {
             if (need_delete_3)
             {
-                delete(_Ptr_copy_3, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
 
@@ -997,17 +974,17 @@ internal partial class Module1
         return _Pfirst1;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bgs(std.lh* t, CSectionDecoder** _Ptr)
     {
         // True only when the pointer lies in the used part of the list, from the first element up
         // to but not including the used end.
-        return (!((nuint)(nint)_Ptr >= (uint)(*(int*)((byte*)t + 4))) && !((uint)(*(int*)t) > (nuint)(nint)_Ptr) ? (byte)1 : (byte)0) != 0;
+        return (uint)_Ptr < (uint)*(int*)((byte*)t + 4) && (uint)*(int*)t <= (uint)_Ptr;
     }
 
     internal static unsafe void bgu(std.lh* t)
     {
-        if ((*(int*)t != 0))
+        if (*(int*)t != 0)
         {
             ccv((std._Container_base0*)t);
             delete((void*)*(int*)t);
@@ -1039,7 +1016,7 @@ internal partial class Module1
         return t;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
+    [SpecialName]
     internal static unsafe std.li* bgy(std.li* t, std.li* other)
     {
         return t;
@@ -1068,22 +1045,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint bhe(std.lh* t, uint _Count)
     {
-        uint ans;
-        uint oldlen = (uint)(bha(t));
-        uint newlen = (uint)(oldlen >> 1);
+        uint _Newlen;
+        uint oldlen = bha(t);
+        uint half = oldlen >> 1;
         // Guards against passing the maximum element count of 1073741823; when the grown size
         // would overflow that limit the growth term falls to 0 and the requested count is used
         // instead.
-        if (1073741823U - newlen < oldlen)
+        if (1073741823U - half < oldlen)
         {
-            ans = 0U;
+            _Newlen = 0U;
         }
         else
         {
-            ans = newlen + oldlen;
+            _Newlen = half + oldlen;
         }
 
-        uint _Newlen = ans;
         if (_Newlen < _Count)
         {
             _Newlen = _Count;
@@ -1097,7 +1073,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bhg(std.li* t, CSectionDecoder** _Ptr, uint _Unnamed_0)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.lk* bhh(std.lk* t, CSectionDecoder** _Parg, std._Container_base0* _Pvector)
@@ -1106,11 +1082,11 @@ internal partial class Module1
         return t;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bhi(std.lg* t, std.lg* _Right)
     {
         // True when the two positions differ; this is the inverse of the equality test below.
-        return ((byte)((byte)(*(int*)t == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0)) != 0;
+        return *(int*)t != *(int*)_Right;
     }
 
     internal static unsafe CSectionDecoder** bhj(std.li* t, uint _Count)
@@ -1129,10 +1105,10 @@ internal partial class Module1
         return t;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool bhm(std.lg* t, std.lg* _Right)
     {
-        return ((byte)(*(int*)t == *(int*)_Right ? 1 : 0)) != 0;
+        return *(int*)t == *(int*)_Right;
     }
 
     internal static unsafe void bhn(std.lg* t, std.lg* _Other)
@@ -1149,8 +1125,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bhp(std.li* _Alval, CSectionDecoder** _Pdest, CSectionDecoder** _Src)
     {
-        CSectionDecoder** _Pdest_copy_1 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -1158,22 +1133,20 @@ internal partial class Module1
                 *(int*)_Pdest = *(int*)_Src;
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Pdest);
+                delete(_Pdest, _Pdest);
             }
         }
     }
 
     internal static unsafe void bhq(std.li* _Alval, CSectionDecoder** _Pdest, CSectionDecoder** _Src)
     {
-        CSectionDecoder** _Pdest_copy_1 = _Pdest;
-        CSectionDecoder** _Arg_unnamed_0 = _Pdest;
-        bool need_delete_1 = true;
+        bool need_delete = true;
         try
         {
             if (_Pdest != null)
@@ -1181,13 +1154,13 @@ internal partial class Module1
                 *(int*)_Pdest = *(int*)_Src;
             }
 
-            need_delete_1 = false;
+            need_delete = false;
         }
         finally
         {
-            if (need_delete_1)
+            if (need_delete)
             {
-                delete(_Pdest_copy_1, _Arg_unnamed_0);
+                delete(_Pdest, _Pdest);
             }
         }
     }
@@ -1198,18 +1171,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CSectionDecoder** bhr(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest)
     {
-        uint _Count;
         // The byte count is the element count times 4; an empty range gives 0 and copies nothing.
-        _Count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4);
+        uint _Count = (uint)(_Last - _First) * 4U;
         memmove(_Dest, _First, _Count);
-        return (CSectionDecoder**)((byte*)_Dest + (int)_Count);
+        return (CSectionDecoder**)((byte*)_Dest + _Count);
     }
 
     internal static unsafe CSectionDecoder** bhs(std.lh* t, CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Ptr)
     {
-        uint _Count;
-        _Count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4);
-        return (CSectionDecoder**)((byte*)memmove(_Ptr, _First, _Count) + (int)_Count);
+        uint _Count = (uint)(_Last - _First) * 4U;
+        return (CSectionDecoder**)((byte*)memmove(_Ptr, _First, _Count) + _Count);
     }
 
     internal static unsafe void bht(CSectionDecoder** _First, CSectionDecoder** _Last, std.li* _Al)
@@ -1218,8 +1189,6 @@ internal partial class Module1
 
     internal static unsafe void bhv(std.li* t, CSectionDecoder** _Ptr, CSectionDecoder** _Val)
     {
-        CSectionDecoder** _Ptr_copy = _Ptr;
-        CSectionDecoder** _Arg_unnamed_0 = _Ptr;
         bool need_delete = true;
         try
         {
@@ -1234,7 +1203,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Arg_unnamed_0);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1246,7 +1215,6 @@ internal partial class Module1
 
     internal static unsafe void bhx(std.li* t, CSectionDecoder** _Ptr, CSectionDecoder** _Val)
     {
-        CSectionDecoder** _Ptr_copy = _Ptr;
         bool need_delete = true;
         try
         {
@@ -1261,7 +1229,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1273,24 +1241,20 @@ internal partial class Module1
 
     internal static unsafe std._Scalar_ptr_iterator_tag bhz(CSectionDecoder** t, CSectionDecoder** _Unnamed_0)
     {
-        std._Scalar_ptr_iterator_tag _Ans = default;
-
-        return _Ans;
+        return default;
     }
 
     internal static unsafe CSectionDecoder** bhr(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest, std._Scalar_ptr_iterator_tag _Unnamed_0)
     {
-        uint _Count;
-        _Count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4);
+        uint _Count = (uint)(_Last - _First) * 4U;
         memmove(_Dest, _First, _Count);
-        return (CSectionDecoder**)((byte*)_Dest + (int)_Count);
+        return (CSectionDecoder**)((byte*)_Dest + _Count);
     }
 
     internal static unsafe CSectionDecoder** bia(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest, std.li* _Al)
     {
-        uint _Count;
-        _Count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4);
-        return (CSectionDecoder**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
+        uint _Count = (uint)(_Last - _First) * 4U;
+        return (CSectionDecoder**)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
 
     internal static unsafe void bht(CSectionDecoder** _First, CSectionDecoder** _Last, std.li* _Al, std._Scalar_ptr_iterator_tag _Unnamed_0)
@@ -1299,8 +1263,6 @@ internal partial class Module1
 
     internal static unsafe void bib(CSectionDecoder** _Ptr, CSectionDecoder** _Val)
     {
-        CSectionDecoder** _Ptr_copy = _Ptr;
-        CSectionDecoder** _Arg_unnamed_0 = _Ptr;
         bool need_delete = true;
         try
         {
@@ -1315,7 +1277,7 @@ internal partial class Module1
         {
             if (need_delete)
             {
-                delete(_Ptr_copy, _Arg_unnamed_0);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1327,8 +1289,7 @@ internal partial class Module1
 
     internal static unsafe CSectionDecoder** bid(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest, std.li* _Unnamed_0, CSectionDecoder** _Unnamed_1, std._Scalar_ptr_iterator_tag _Unnamed_2)
     {
-        uint _Count;
-        _Count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4);
-        return (CSectionDecoder**)((byte*)memmove(_Dest, _First, _Count) + (int)_Count);
+        uint _Count = (uint)(_Last - _First) * 4U;
+        return (CSectionDecoder**)((byte*)memmove(_Dest, _First, _Count) + _Count);
     }
 }
