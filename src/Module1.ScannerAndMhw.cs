@@ -253,7 +253,7 @@ internal partial class Module1
                 // end pointer has not yet moved, so the size stays the same.
                 if (!constructed)
                 {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             // The end advances only after construction succeeds, so a failed copy never counts as
@@ -280,7 +280,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             fields[1] += 40;
@@ -360,7 +360,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             fields[1] += 64;
@@ -385,7 +385,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    delete((void*)target, (void*)target);
+                    delete(target, target);
                 }
             }
             fields[1] += 64;
@@ -639,7 +639,7 @@ internal partial class Module1
                 *(int*)((byte*)text + 20) = 15;
                 *(int*)((byte*)text + 16) = 0;
                 *(sbyte*)text = 0;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             }
             while (*(sbyte*)((byte*)node + 65) == 0);
@@ -756,7 +756,7 @@ internal partial class Module1
             {
                 IdMapErase(t, (std.od._Node*)*(int*)((byte*)node + 8));
                 node = (std.od._Node*)*(int*)node;
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             }
             while (*(sbyte*)((byte*)node + 33) == 0);
@@ -981,19 +981,18 @@ internal partial class Module1
         {
             newCapacity = half + capacity;
         }
-        uint result = newCapacity;
         // Growth never goes below the requested count. A request of 1 against capacity 0 yields 1,
         // because half of 0 is 0.
         if (newCapacity < _Count)
         {
-            result = _Count;
+            newCapacity = _Count;
         }
-        return result;
+        return newCapacity;
     }
 
     internal static unsafe void DeallocateChannels(std.nl* t, CMhwDecoder.MHWChannel* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe sbyte* SummaryNodeIsNil(std.nw._Node* _Pnode)
@@ -1029,7 +1028,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateSummaryNode(std.oj* t, std.nw._Node* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe uint ProgramVectorCapacity(std.nf* t)
@@ -1065,17 +1064,16 @@ internal partial class Module1
         {
             newCapacity = half + capacity;
         }
-        uint result = newCapacity;
         if (newCapacity < _Count)
         {
-            result = _Count;
+            newCapacity = _Count;
         }
-        return result;
+        return newCapacity;
     }
 
     internal static unsafe void DeallocatePrograms(std.nn* t, CMhwDecoder.MHWProgramm* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe sbyte* IdNodeIsNil(std.od._Node* _Pnode)
