@@ -8,7 +8,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* StringChars(std.ed* t)
     {
-        return unchecked((uint) t->_Myres) < 16U ? t->_Bx._Buf : t->_Bx._Ptr;
+        return t->_Myres < 16U ? t->_Bx._Buf : t->_Bx._Ptr;
     }
 
     /// <summary>
@@ -18,12 +18,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* StringReserve(std.ed* t, uint _Newsize)
     {
-        if (unchecked((uint) t->_Myres) < _Newsize && _Newsize >= 16U)
+        if (t->_Myres < _Newsize && _Newsize >= 16U)
         {
             sbyte* ptr = (sbyte*) @new((_Newsize | 15U) + 1U);
-            memmove((void*) ptr, (void*) StringChars(t), (uint) t->_Mysize);
-            if (unchecked((uint) t->_Myres) >= 16U)
-                delete((void*) t->_Bx._Ptr);
+            memmove(ptr, StringChars(t), t->_Mysize);
+            if (t->_Myres >= 16U)
+                delete(t->_Bx._Ptr);
             t->_Bx._Ptr = ptr;
             t->_Myres = _Newsize | 15U;
         }
@@ -37,9 +37,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ed* aqn(std.ed* t, std.ed* _Right, uint _Roff, uint _Count)
     {
-        if ((uint) _Right->_Mysize < _Roff)
+        if (_Right->_Mysize < _Roff)
             throw new ArgumentOutOfRangeException(nameof(_Roff));
-        uint num = (uint) _Right->_Mysize - _Roff;
+        uint num = _Right->_Mysize - _Roff;
         if (_Count < num)
             num = _Count;
         return aqn(t, StringChars(_Right) + _Roff, num);
@@ -48,9 +48,9 @@ internal partial class Module1
     internal static unsafe std.ed* aqn(std.ed* t, sbyte* _Ptr, uint _Count)
     {
         sbyte* chars = StringReserve(t, _Count);
-        memmove((void*) chars, (void*) _Ptr, _Count);
+        memmove(chars, _Ptr, _Count);
         t->_Mysize = _Count;
-        chars[_Count] = (sbyte) 0;
+        chars[_Count] = 0;
         return t;
     }
 
@@ -60,16 +60,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ed* anz(std.ed* t, std.ed* _Right, uint _Roff, uint _Count)
     {
-        if ((uint) _Right->_Mysize < _Roff)
+        if (_Right->_Mysize < _Roff)
             throw new ArgumentOutOfRangeException(nameof(_Roff));
-        uint num = (uint) _Right->_Mysize - _Roff;
+        uint num = _Right->_Mysize - _Roff;
         if (_Count < num)
             num = _Count;
-        uint size = (uint) t->_Mysize;
+        uint size = t->_Mysize;
         sbyte* chars = StringReserve(t, size + num);
-        memmove((void*) (chars + size), (void*) (StringChars(_Right) + _Roff), num);
+        memmove(chars + size, StringChars(_Right) + _Roff, num);
         t->_Mysize = size + num;
-        chars[size + num] = (sbyte) 0;
+        chars[size + num] = 0;
         return t;
     }
 
@@ -90,21 +90,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.en* aqy(std.en* t, std.en* _Right, uint _Roff, uint _Count)
     {
-        if ((uint) _Right->_Mysize < _Roff)
+        if (_Right->_Mysize < _Roff)
             throw new ArgumentOutOfRangeException(nameof(_Roff));
-        uint num = (uint) _Right->_Mysize - _Roff;
+        uint num = _Right->_Mysize - _Roff;
         if (_Count < num)
             num = _Count;
-        if (unchecked((uint) t->_Myres) < num)
+        if (t->_Myres < num)
         {
-            if (unchecked((uint) t->_Myres) >= 8U)
-                delete((void*) t->_Bx._Ptr);
+            if (t->_Myres >= 8U)
+                delete(t->_Bx._Ptr);
             t->_Myres = num | 7U;
             t->_Bx._Ptr = (char*) @new((num | 7U) * 2U + 2U);
         }
 
-        char* chars = unchecked((uint) t->_Myres) < 8U ? (char*) t->_Bx._Buf : t->_Bx._Ptr;
-        char* source = unchecked((uint) _Right->_Myres) < 8U ? (char*) _Right->_Bx._Buf : _Right->_Bx._Ptr;
+        char* chars = t->_Myres < 8U ? (char*) t->_Bx._Buf : t->_Bx._Ptr;
+        char* source = _Right->_Myres < 8U ? (char*) _Right->_Bx._Buf : _Right->_Bx._Ptr;
         wmemmove(chars, source + _Roff, num);
         t->_Mysize = num;
         chars[num] = '\0';
@@ -149,7 +149,7 @@ internal partial class Module1
         if (t->_Myfirst != null)
         {
             arh(t, t->_Myfirst, t->_Mylast);
-            delete((void*) t->_Myfirst);
+            delete(t->_Myfirst);
         }
 
         t->_Myend = (stEPGLanguage*) ((byte*) ptr + newCapacity * 68U);
@@ -408,7 +408,7 @@ internal partial class Module1
             EventMapErase(t, *(std.gs._Node**) ((byte*) _Rootnode + 8));
             std.gs._Node* next = *(std.gs._Node**) _Rootnode;
             bdf((std.fx*) ((byte*) _Rootnode + 12));
-            delete((void*) _Rootnode);
+            delete(_Rootnode);
             _Rootnode = next;
         }
     }
@@ -428,7 +428,7 @@ internal partial class Module1
         {
             SectionMapErase(t, *(std.hb._Node**) ((byte*) _Rootnode + 8));
             std.hb._Node* next = *(std.hb._Node**) _Rootnode;
-            delete((void*) _Rootnode);
+            delete(_Rootnode);
             _Rootnode = next;
         }
     }
@@ -457,14 +457,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bjj(CMhwDecoder.MHWChannel* t, CMhwDecoder.MHWChannel* _Right)
     {
-        memmove((void*) t, (void*) _Right, 12u);
+        memmove(t, _Right, 12u);
         ConstructChannel(t);
         aqn((std.ed*) ((byte*) t + 12), (std.ed*) ((byte*) _Right + 12), 0u, uint.MaxValue);
     }
 
     internal static unsafe void bjq(CMhwDecoder.MHWProgramm* t, CMhwDecoder.MHWProgramm* _Right)
     {
-        memmove((void*) t, (void*) _Right, 36u);
+        memmove(t, _Right, 36u);
         ConstructProgram(t);
         aqn((std.ed*) ((byte*) t + 36), (std.ed*) ((byte*) _Right + 36), 0u, uint.MaxValue);
     }
