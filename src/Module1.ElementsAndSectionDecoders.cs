@@ -1071,7 +1071,7 @@ internal partial class Module1
     /// <summary>
     /// Releases list storage; the element count is not needed to free it.
     /// </summary>
-    internal static unsafe void bhg(std.li* t, CSectionDecoder** _Ptr, uint _Unnamed_0)
+    internal static unsafe void bhg(std.li* t, CSectionDecoder** _Ptr, uint _Count)
     {
         delete(_Ptr);
     }
@@ -1287,7 +1287,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe CSectionDecoder** bid(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest, std.li* _Unnamed_0, CSectionDecoder** _Unnamed_1, std._Scalar_ptr_iterator_tag _Unnamed_2)
+    internal static unsafe CSectionDecoder** bid(CSectionDecoder** _First, CSectionDecoder** _Last, CSectionDecoder** _Dest, std.li* _Al, CSectionDecoder** _Unnamed_0, std._Scalar_ptr_iterator_tag _Unnamed_1)
     {
         uint _Count = (uint)(_Last - _First) * 4U;
         return (CSectionDecoder**)((byte*)memmove(_Dest, _First, _Count) + _Count);
